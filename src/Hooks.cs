@@ -87,13 +87,11 @@ internal class Hooks
 
         On.SaveState.AddCreatureToRespawn += (orig, self, crit) =>
         {
-            // With the option off, no creature is queued for respawn at all, including ones the
-            // game would normally queue.
-            if (!options.AffectsCreatures.Value) return;
-
+            // With the option on, the listed small creatures skip the base method, so they are not
+            // queued and respawn every cycle.
             // TopAncestor matches a template's base type, so variants of these creatures are
             // covered too.
-            if (!(ModManager.MSC && MoreSlugcats.Kelp.IsKelpCreature(crit.creatureTemplate.type) ||
+            if (options.AffectsCreatures.Value && (ModManager.MSC && MoreSlugcats.Kelp.IsKelpCreature(crit.creatureTemplate.type) ||
                 crit.creatureTemplate.TopAncestor().type == CreatureTemplate.Type.CicadaA ||
                 crit.creatureTemplate.TopAncestor().type == CreatureTemplate.Type.TubeWorm ||
                 crit.creatureTemplate.TopAncestor().type == CreatureTemplate.Type.Hazer ||
@@ -104,7 +102,7 @@ internal class Hooks
                 crit.creatureTemplate.TopAncestor().type == CreatureTemplate.Type.Spider ||
                 crit.creatureTemplate.TopAncestor().type == CreatureTemplate.Type.LanternMouse)) return;
 
-            // Only listed small creatures reach the base method and get queued.
+            // Every other creature, and every creature with the option off, is queued as usual.
             orig(self, crit);
         };
     }
