@@ -13,9 +13,7 @@ namespace BepInEx
 
     public class BaseUnityPlugin
     {
-        public Logging.ManualLogSource Logger { get; }
-
-        protected BaseUnityPlugin() => Logger = new Logging.ManualLogSource();
+        public readonly Logging.ManualLogSource Logger = new();
     }
 }
 

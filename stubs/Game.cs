@@ -1,5 +1,4 @@
-// Stand-in for the game's own classes: the members the plug-in and its host call, each method
-// running its plain body through the hooks added to it.
+// Stand-in for the game's own classes; each method runs its plain body through the hooks added to it.
 using System.Collections.Generic;
 
 public class RainWorld
