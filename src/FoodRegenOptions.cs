@@ -37,7 +37,7 @@ internal class FoodRegenOptions : OptionInterface
 
 
         // yPos is decremented inside each element so rows stack 30 units apart, from 550 down to
-        // 250 for the last label.
+        // 280 for the last label.
         UIArrPlayerOptions = [
             new OpLabel(10f, yPos, "Options", true),
             new OpLabel(10f, yPos -= 30f, "Regeneration time randomization"),
