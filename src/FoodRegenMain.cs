@@ -33,7 +33,7 @@ public class FoodRegenMain : BaseUnityPlugin
 
     private void ConsumableOnctor(On.PlacedObject.ConsumableObjectData.orig_ctor orig, PlacedObject.ConsumableObjectData self, PlacedObject owner)
     {
-        orig.Invoke(self, owner);
+        orig(self, owner);
         // Overrides the map's per-object regen range with the player's chosen range after the base
         // constructor sets its own.
         self.minRegen = Options.MinRegenTime.Value;
